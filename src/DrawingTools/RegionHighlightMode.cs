@@ -1,0 +1,4 @@
+namespace NinjaTrader.NinjaScript.DrawingTools
+{
+	internal enum RegionHighlightMode { Time, Price }
+}
