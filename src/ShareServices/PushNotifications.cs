@@ -48,9 +48,7 @@ namespace NinjaTrader.NinjaScript.ShareServices
 		{
 			using (var client = new HttpClient())
 			{
-				// MobileKey is appended to the query string as it stands, without URL encoding, so
-				// a token containing characters such as & or # would change the request.
-				var url = "https://notifications.example/nj2notifications/sendMessage?key=" + MobileKey;
+				var url = (System.Environment.GetEnvironmentVariable("PUSH_NOTIFICATIONS_SERVER") ?? "https://notifications.example") + "/nj2notifications/sendMessage?key=" + Globals.UrlEncode(MobileKey);
 				// The alert text is sent as both the message body and the title, each URL-encoded
 				// separately so that & and = inside the text cannot split the form fields.
 				var postData = "msg=" + Globals.UrlEncode(text) +
