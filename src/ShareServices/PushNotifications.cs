@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using System.Windows.Controls;
+using NinjaTrader.Cbi;
 using NinjaTrader.Core;
 
 namespace NinjaTrader.NinjaScript.ShareServices
@@ -61,9 +62,9 @@ namespace NinjaTrader.NinjaScript.ShareServices
 				var sr = new StreamReader(response.Content.ReadAsStreamAsync().Result);
 				var contents = sr.ReadToEnd();
 				if (!response.IsSuccessStatusCode)
-					NinjaTrader.NinjaScript.NinjaScript.Log("Push notification not sent. Make sure that your token is valid and the subscription is active.", NinjaTrader.Cbi.LogLevel.Error);
+					NinjaScript.Log("Push notification not sent. Make sure that your token is valid and the subscription is active.", LogLevel.Error);
 				else
-					NinjaTrader.NinjaScript.NinjaScript.Log("Push notification successfully sent.", NinjaTrader.Cbi.LogLevel.Information);
+					NinjaScript.Log("Push notification successfully sent.", LogLevel.Information);
 			}
 		}
 
